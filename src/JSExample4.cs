@@ -1,0 +1,14 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+[Serializable]
+public class JSExample4 : MonoBehaviour
+{
+	/// <summary>
+	/// Main is empty and nothing calls it, so this component adds no behaviour.
+	/// </summary>
+	private void Main()
+	{
+	}
+}
