@@ -13,19 +13,37 @@ namespace UnityEngine
 		public static int depth;
 		public static Color color = new Color(1, 1, 1, 1);
 
-		public static void DrawTexture(Rect position, Texture image) { }
+		internal static bool used;
+
+		// What a frame drew: the texture's name stands in the text of a texture.
+		public record Drawn(string kind, Rect rect, string text, string style)
+		{
+			public override string ToString() => $"{kind} {style} \"{text}\" at {rect}";
+		}
+
+		static void Draw(string kind, Rect position, string text, GUIStyle style) => Engine.drawn.Add(new Drawn(kind, position, text, style?.name));
+
+		public static void DrawTexture(Rect position, Texture image) => Draw("DrawTexture", position, image?.name, null);
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) => DrawTexture(position, image);
-		public static bool Button(Rect position, string text, GUIStyle style) => false;
+		public static void Label(Rect position, string text) => Draw("Label", position, text, null);
+		public static void Label(Rect position, string text, GUIStyle style) => Draw("Label", position, text, style);
 		public static bool Button(Rect position, Texture image, GUIStyle style) => Button(position, image?.name, style);
-		public static void Label(Rect position, string text) { }
-		public static void Label(Rect position, string text, GUIStyle style) { }
+
+		// True on the frame of a left mouse-up inside the button, for the first button that takes it.
+		public static bool Button(Rect position, string text, GUIStyle style)
+		{
+			Draw("Button", position, text, style);
+			if (used || !Engine.up[0] || !position.Contains(Event.current.mousePosition)) return false;
+			return used = true;
+		}
 	}
 
 	public class Event
 	{
 		public static Event current = new Event();
 
-		public Vector2 mousePosition => default;
+		// In GUI space, through GUI.matrix.
+		public Vector2 mousePosition => GUI.matrix.Inverse(Engine.mouse);
 	}
 
 	// Style names ignore case.
