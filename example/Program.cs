@@ -90,7 +90,7 @@ public static class Example
 		icon.AddComponent<GUITexture>();
 		var ball = Box("ball(Clone)", new Vector3(0, 0.1f, 0), new Vector3(0.2f, 0.2f, 0.2f), false);
 		ball.tag = "ball";
-		ball.AddComponent<Rigidbody>().drag = 0.5f;
+		ball.AddComponent<Rigidbody>().drag = 1.5f;
 		ball.AddComponent<AudioSource>();
 		var control = ball.AddComponent<ballControl>();
 		control.pBar = Enumerable.Range(0, 19).Select(i => Texture("powerBar" + i)).ToArray();
@@ -108,10 +108,10 @@ public static class Example
 		a.matArrow = new Material { name = "arrow" };
 		a.matInvisible = new Material { name = "invisible" };
 
-		Box("trigger", new Vector3(0, 0.5f, 6), new Vector3(1, 1, 1), true).AddComponent<hole>();
-		Box("course", new Vector3(0, -0.5f, 8.5f), new Vector3(4, 1, 23), false);
-		Box("Terrain", new Vector3(7, -0.5f, 8.5f), new Vector3(10, 1, 23), false);
-		Box("booster", new Vector3(0, 0.5f, -2), new Vector3(2, 1, 1), true).AddComponent<booster>().boosterPower = 20;
+		Box("trigger", new Vector3(0, 0.5f, 3), new Vector3(1, 1, 1), true).AddComponent<hole>();
+		Box("course", new Vector3(0, -0.5f, 2.5f), new Vector3(4, 1, 11), false);
+		Box("Terrain", new Vector3(7, -0.5f, 2.5f), new Vector3(10, 1, 11), false);
+		Box("booster", new Vector3(0, 0.5f, -2), new Vector3(2, 1, 1), true).AddComponent<booster>().boosterPower = 10;
 		new GameObject("falllimit").AddComponent<falllimit>().transform.position = new Vector3(0, -5, 0);
 		var sprite = new GameObject("sprite");
 		sprite.AddComponent<Renderer>().material = new Material { name = "spriteSheet" };

@@ -63,6 +63,7 @@ namespace UnityEngine
 				Call(script, "Start", null);
 			}
 			Each("FixedUpdate");
+			Physics.Step();
 			Each("Update");
 			foreach (var script in Scripts()) script.coroutines.RemoveAll(c => !c.MoveNext());
 			drawn.Clear();
