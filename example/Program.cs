@@ -12,7 +12,7 @@ public static class Example
 
 	public static void Main(string[] args)
 	{
-		Start(RuntimePlatform.LinuxPlayer);
+		Start(args.Length == 2 && args[0] == "--platform" ? Enum.Parse<RuntimePlatform>(args[1]) : RuntimePlatform.LinuxPlayer);
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null) Command(line);
 	}
@@ -86,8 +86,10 @@ public static class Example
 		pivot.bShadow = shadow;
 		pivot.minigolfSkin = skin;
 
+		// The phone's ball button, at the bottom left of the middle: ballControl places it at the origin.
 		var icon = new GameObject("ballIcon");
-		icon.AddComponent<GUITexture>();
+		icon.AddComponent<GUITexture>().pixelInset = new Rect(392, 90, 128, 128);
+		icon.transform.localScale = Vector3.zero;
 		var ball = Box("ball(Clone)", new Vector3(0, 0.1f, 0), new Vector3(0.2f, 0.2f, 0.2f), false);
 		ball.tag = "ball";
 		ball.AddComponent<Rigidbody>().drag = 1.5f;
@@ -128,7 +130,8 @@ public static class Example
 		return box;
 	}
 
-	// One command a line; screen positions are pixels from the top left.
+	// One command a line; screen positions are pixels from the top left, and touches' positions from the
+	// bottom left as Unity gives them.
 	public static void Command(string line)
 	{
 		var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -142,6 +145,20 @@ public static class Example
 				Engine.down[button] = true;
 				Engine.Frame();
 				Engine.up[button] = true;
+				Engine.Frame();
+				break;
+			case "tap":
+				// As on a phone, the touch is also the left click that Unity makes of it.
+				Engine.mouse = new Vector2(Number(1), Number(2));
+				foreach (var phase in new[] { TouchPhase.Began, TouchPhase.Ended })
+				{
+					Engine.touches.Add(new Touch { position = new Vector2(Number(1), Screen.height - Number(2)), phase = phase });
+					(phase == TouchPhase.Began ? Engine.down : Engine.up)[0] = true;
+					Engine.Frame();
+				}
+				break;
+			case "swipe":
+				Engine.touches.Add(new Touch { position = new Vector2(Number(1), Screen.height - Number(2)), deltaPosition = new Vector2(Number(3), 0), phase = TouchPhase.Moved });
 				Engine.Frame();
 				break;
 			case "key":

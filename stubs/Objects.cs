@@ -153,6 +153,13 @@ namespace UnityEngine
 	{
 		public Rect pixelInset;
 
-		public bool HitTest(Vector2 screenPosition) => false;
+		// Whether the screen point, from the bottom left, lies on the texture: its position and scale are
+		// parts of the screen, its pixelInset adds pixels.
+		public bool HitTest(Vector2 screenPosition)
+		{
+			Vector3 p = transform.position, s = transform.localScale;
+			return new Rect(p.x * Screen.width - s.x * Screen.width / 2 + pixelInset.x, p.y * Screen.height - s.y * Screen.height / 2 + pixelInset.y,
+				s.x * Screen.width + pixelInset.width, s.y * Screen.height + pixelInset.height).Contains(screenPosition);
+		}
 	}
 }
