@@ -136,6 +136,7 @@ public static class Example
 	{
 		var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		float Number(int i) => float.Parse(words[i], CultureInfo.InvariantCulture);
+		Vector2 TouchPosition() => new Vector2(Number(1), Screen.height - Number(2));
 		switch (words.FirstOrDefault())
 		{
 			case "click":
@@ -152,13 +153,13 @@ public static class Example
 				Engine.mouse = new Vector2(Number(1), Number(2));
 				foreach (var phase in new[] { TouchPhase.Began, TouchPhase.Ended })
 				{
-					Engine.touches.Add(new Touch { position = new Vector2(Number(1), Screen.height - Number(2)), phase = phase });
+					Engine.touches.Add(new Touch { position = TouchPosition(), phase = phase });
 					(phase == TouchPhase.Began ? Engine.down : Engine.up)[0] = true;
 					Engine.Frame();
 				}
 				break;
 			case "swipe":
-				Engine.touches.Add(new Touch { position = new Vector2(Number(1), Screen.height - Number(2)), deltaPosition = new Vector2(Number(3), 0), phase = TouchPhase.Moved });
+				Engine.touches.Add(new Touch { position = TouchPosition(), deltaPosition = new Vector2(Number(3), 0), phase = TouchPhase.Moved });
 				Engine.Frame();
 				break;
 			case "key":
