@@ -48,6 +48,10 @@ public static class Example
 		g.levelEmptyText = Texture("levelEmptyText");
 		g.levelBlockedText = Texture("levelBlockedText");
 		g.swipeIcon = Texture("swipeIcon");
+		g.AppStore = Texture("AppStore");
+		g.PlayStore = Texture("PlayStore");
+		// A web build's Inspector leaves forMobile off, which draws the store buttons on the hole-complete screen.
+		g.forMobile = Application.platform != RuntimePlatform.WindowsWebPlayer && Application.platform != RuntimePlatform.OSXWebPlayer;
 		return controller;
 	}
 

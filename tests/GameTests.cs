@@ -97,10 +97,22 @@ public class GameTests : Play
 		Assert.Equal(new[] { "2", "1" }, Drawn("par").Concat(Drawn("hits")));
 		Assert.Equal(1, PlayerPrefs.GetInt("RecordLevel0"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Level"));
+		Assert.Empty(Engine.drawn.Where(d => d.text is "AppStore" or "PlayStore"));
 		Run("click 753 674", "wait 0.1");
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.False(game.isInHole);
 		Assert.Equal(new[] { "3", "0", "2" }, new[] { Text(80, 700), Text(80, 731), Text(970, 700) });
+	}
+
+	[Fact]
+	public void WebPlayerHoleCompleteOpensTheStores()
+	{
+		Start(RuntimePlatform.WindowsWebPlayer);
+		Run("click 748 688");
+		Run(HoleInOne);
+		Assert.Equal(new[] { "AppStore", "PlayStore" }, Drawn("restartbutton"));
+		Run("click 698 217", "click 698 367");
+		Assert.Equal(new[] { "OpenURL http://www.apple.com/", "OpenURL https://play.google.com/store" }, log.Where(l => l.StartsWith("OpenURL")));
 	}
 
 	[Fact]
