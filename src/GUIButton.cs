@@ -9,10 +9,9 @@ public class GUIButton : MonoBehaviour
 	public string GUIMessage;
 
 	/// <summary>
-	/// Clicks are polled in FixedUpdate, so a press can be missed on a frame when no physics step
-	/// runs.
+	/// Clicks are polled once a frame, so each press is seen once.
 	/// </summary>
-	private void FixedUpdate()
+	private void Update()
 	{
 		if (buttonSelected && Input.GetButtonDown("Fire1"))
 		{

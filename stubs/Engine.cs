@@ -20,6 +20,9 @@ namespace UnityEngine
 		internal static List<Object> destroying = new List<Object>();
 		internal static int? loading;
 		public static bool quit;
+		// FixedUpdate runs once for each fixed step of 0.02 s of game time that a frame completes, as in
+		// Unity, so a frame of 1/60 s gets one or none.
+		static float fixedTime;
 
 		// The input of the next frame: the mouse in screen pixels from the top left, its buttons going
 		// down and up (0 left, 1 right), keys going down, the "Mouse X" axis, touches and the object
@@ -62,7 +65,7 @@ namespace UnityEngine
 				script.started = true;
 				Call(script, "Start", null);
 			}
-			Each("FixedUpdate");
+			for (fixedTime += Time.deltaTime; fixedTime >= 0.02f; fixedTime -= 0.02f) Each("FixedUpdate");
 			Physics.Step();
 			Each("Update");
 			foreach (var script in Scripts()) script.coroutines.RemoveAll(c => !c.MoveNext());

@@ -289,6 +289,9 @@ public class GameTests : Play
 		Assert.Contains("Button selected", log);
 		Run("click 10 10");
 		Assert.Equal(new[] { "SendMessage GUILogic(play) to Button3D", "sendMessage" }, log.SkipWhile(l => !l.StartsWith("SendMessage")));
+		// Clicks on frames with and without a fixed step each send it once.
+		Run("click 10 10", "click 10 10", "wait 0.02", "click 10 10", "click 10 10");
+		Assert.Equal(5, log.Count(l => l == "sendMessage"));
 		Run("hover none", "click 10 10");
 		Assert.Equal("Button de-selected", log.Last());
 	}
