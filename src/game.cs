@@ -931,6 +931,7 @@ public class game : MonoBehaviour {
 				menu = mainMenu;
 				loadAds = true;
 				IASLoaded = false;
+				noOfHits = 0;
 				Application.LoadLevel(0);
 				// With curentHole at 0, Update reads holes[0], so holes needs an entry at index 0.
 				curentHole=0;

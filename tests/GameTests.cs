@@ -82,9 +82,11 @@ public class GameTests : Play
 		Run("key Escape", "click 780 319");
 		Assert.Equal(0, game.noOfHits);
 		Assert.NotSame(ball, Ball);
-		Run("key Escape", "click 780 439");
+		Run("wait 1", "click 500 300", "click 500 300", "click 500 300", "wait 3", "key Escape", "click 780 439");
 		Assert.Equal(game.mainMenu, game.menu);
 		Assert.Equal(0, Application.loadedLevel);
+		Run("click 748 688", "click 205 234", "wait 0.1");
+		Assert.Equal("0", Text(80, 731));
 	}
 
 	[Fact]
