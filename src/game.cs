@@ -567,7 +567,7 @@ public class game : MonoBehaviour {
 					int col = i-5*(row %5);
 					
 					
-					if(new Rect(155+(col*150), 184+(row*120), 100,100).Contains(Event.current.mousePosition)){
+					if(new Rect(185+(col*150), 184+(row*120), 100,100).Contains(Event.current.mousePosition)){
 						if(PlayerPrefs.GetInt("Level")>i){
 							// Scene 0 is the menu scene and each hole has the scene index equal to
 							// its number, so cell i loads scene i+1.
