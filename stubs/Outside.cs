@@ -1,16 +1,8 @@
-// Stand-ins for the outside code that the scripts call besides the engine: Boo.Lang and
-// UnityScript.Lang, the ad networks and the analytics services. No advert or analytics server is
+// Stand-ins for the outside code that the scripts call besides the engine: UnityScript.Lang, the
+// ad networks and the analytics services. No advert or analytics server is
 // reached: each call writes what it was asked to do with Debug.Log.
 using System.Collections;
 using UnityEngine;
-
-namespace Boo.Lang
-{
-	// The scripts import this namespace and call nothing from it.
-	public static class Builtins
-	{
-	}
-}
 
 namespace UnityScript.Lang
 {
