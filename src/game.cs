@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityScript.Lang;
 
 /// <summary>
 /// Single controller for every menu screen, the score card and the music. Its public statics are
@@ -269,12 +268,12 @@ public class game : MonoBehaviour {
 		GUI.skin.GetStyle("currFlag").normal.background=(Texture2D)Resources.Load("Languages/Assets/"+CurrLang+"/Flag",typeof(Texture2D));
 		GUI.skin.GetStyle("currFlag").hover.background=(Texture2D)Resources.Load("Languages/Assets/"+CurrLang+"/Flag",typeof(Texture2D));
 		
-		GUI.matrix = Matrix4x4.Scale(new  Vector3 (UnityBuiltins.parseFloat (Screen.width) / UnityBuiltins.parseFloat (normalSW), UnityBuiltins.parseFloat (Screen.height) / UnityBuiltins.parseFloat (normalSH), 1));
+		GUI.matrix = Matrix4x4.Scale(new  Vector3 (Screen.width / normalSW, Screen.height / normalSH, 1));
 		
 		
 		// Width scales against normalSW but height against a fixed 768, so every y coordinate in
 		// this file lies in a 768-high layout; a 1536-pixel-high screen doubles it.
-		Vector2 ratio = new Vector2(UnityBuiltins.parseFloat(Screen.width) / UnityBuiltins.parseFloat(normalSW), UnityBuiltins.parseFloat(Screen.height) / UnityBuiltins.parseFloat(768));
+		Vector2 ratio = new Vector2(Screen.width / normalSW, Screen.height / 768f);
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (ratio.x, ratio.y, 1));
 		
 		// Drawn first so the rest of this call paints over the loading and win backgrounds.

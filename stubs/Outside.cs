@@ -1,16 +1,8 @@
-// Stand-ins for the outside code that the scripts call besides the engine: UnityScript.Lang, the
-// ad networks and the analytics services. No advert or analytics server is
-// reached: each call writes what it was asked to do with Debug.Log.
+// Stand-ins for the outside code that the scripts call besides the engine: the ad networks and
+// the analytics services. No advert or analytics server is reached: each call writes what it was
+// asked to do with Debug.Log.
 using System.Collections;
 using UnityEngine;
-
-namespace UnityScript.Lang
-{
-	public static class UnityBuiltins
-	{
-		public static float parseFloat(float value) => value;
-	}
-}
 
 namespace MELRATEC
 {
