@@ -407,7 +407,7 @@ public class game : MonoBehaviour {
 			GUI.DrawTexture(new Rect(0,0, normalSW, normalSH), selectLevelMenu);
 			GUI.DrawTexture(new Rect(normalSW*0.05f, normalSH*0.15f, normalSW*0.9f, normalSH*0.8f), selectLevelBar);
 			
-			bool bbb=false;
+			bool gridDrawn=false;
 			
 			
 			if(GUI.Button(new Rect(10,10,256,96),string.Empty,"mainmenu")){
@@ -435,7 +435,7 @@ public class game : MonoBehaviour {
 				}
 			}
 			
-			if(!bbb){
+			if(!gridDrawn){
 				for(int i=0; i< 20; i++){
 					// Cell i is open when the stored Level exceeds i; a first run stores 1, so
 					// only cell 0 (hole 1) is open.
@@ -555,14 +555,13 @@ public class game : MonoBehaviour {
 			
 			
 			
-			bbb=true;
+			gridDrawn=true;
 			
 			if(Input.GetMouseButtonDown(0)){
 				for(int i=0; i< 20; i++){
-					// Integer division already truncates i/5, so row is i/5 (0 to 3) and col is i
-					// modulo 5; cell 7 is row 1, column 2. Rows are 120 units apart, matching the
-					// drawn rows at y 184, 304, 424 and 544.
-					int row = (int)Mathf.Ceil(i/5);
+					// Row is i/5 (0 to 3) and col is i modulo 5; cell 7 is row 1, column 2. Rows are
+					// 120 units apart, matching the drawn rows at y 184, 304, 424 and 544.
+					int row = i/5;
 					int col = i-5*(row %5);
 					
 					

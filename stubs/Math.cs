@@ -133,6 +133,5 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Round(float f) => (float)Math.Round(f);
-		public static float Ceil(float f) => (float)Math.Ceiling(f);
 	}
 }
