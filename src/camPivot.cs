@@ -83,13 +83,12 @@ public class camPivot : MonoBehaviour
 					// A step of 10 radians is larger than any angle, so this turns all the way to
 					// face the trigger.
 					var dirTarget = Vector3.RotateTowards(ballObject.transform.forward, targetDir, 10, 0);
-					var angles = ballObject.transform.rotation.eulerAngles;
 					ballObject.transform.rotation = Quaternion.LookRotation(dirTarget);
 					var newRotation = ballObject.transform.rotation;
 					// Only the yaw is kept, so the aim stays level.
-					var toevul = new Vector3(0, ballObject.transform.rotation.eulerAngles.y, 0);
-					newRotation.eulerAngles = toevul;
-					var toev = ballObject.transform.rotation = newRotation;
+					var aimAngles = new Vector3(0, ballObject.transform.rotation.eulerAngles.y, 0);
+					newRotation.eulerAngles = aimAngles;
+					ballObject.transform.rotation = newRotation;
 					transform.rotation = ballObject.transform.rotation;
 				}
 				if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
@@ -112,12 +111,11 @@ public class camPivot : MonoBehaviour
 									//direction from the ball to the trigger
 									var targetDir = target.transform.position - ballObject.transform.position;
 									var dirTarget = Vector3.RotateTowards(ballObject.transform.forward, targetDir, 10, 0);
-									var angles = ballObject.transform.rotation.eulerAngles;
 									ballObject.transform.rotation = Quaternion.LookRotation(dirTarget);
 									var newRotation = ballObject.transform.rotation;
-									var toevul = new Vector3(0, ballObject.transform.rotation.eulerAngles.y, 0);
-									newRotation.eulerAngles = toevul;
-									var toev = ballObject.transform.rotation = newRotation;
+									var aimAngles = new Vector3(0, ballObject.transform.rotation.eulerAngles.y, 0);
+									newRotation.eulerAngles = aimAngles;
+									ballObject.transform.rotation = newRotation;
 									transform.rotation = ballObject.transform.rotation;
 									if (game.tutorialPhase == 2)
 									{
@@ -164,12 +162,12 @@ public class camPivot : MonoBehaviour
 			}
 		}
 		// Check ball position for setting shadow or grass
-		var toup = new RaycastHit();
+		var groundHit = new RaycastHit();
 		// The shadow projector's layer mask is switched depending on whether terrain is right
 		// below the pivot.
-		if (Physics.Raycast(transform.position, new Vector3(0, -1, 0), out toup))
+		if (Physics.Raycast(transform.position, new Vector3(0, -1, 0), out groundHit))
 		{
-			if (toup.collider.tag == "terrain" || toup.collider.name == "Terrain")
+			if (groundHit.collider.tag == "terrain" || groundHit.collider.name == "Terrain")
 			{
 				bShadow.GetComponent<Projector>().ignoreLayers = 256;
 			}
@@ -182,9 +180,9 @@ public class camPivot : MonoBehaviour
 
 	private void OnGUI()
 	{
-		var touchPos = new Vector2(Screen.width/1024f, Screen.height/768f);
+		var ratio = new Vector2(Screen.width/1024f, Screen.height/768f);
 		// Scaling the gui for change resolution
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(touchPos.x, touchPos.y, 1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(ratio.x, ratio.y, 1));
 		// Deactivate birdscam if tab on terrain
 		if (game.isInBirdMode && diplayGui)
 		{
@@ -206,9 +204,9 @@ public class camPivot : MonoBehaviour
 						var newRotation = ballObject.transform.rotation;
 						// On touch the pitch and roll are kept, while the mouse path below keeps
 						// only the yaw.
-						var toevul = new Vector3(angles.x, ballObject.transform.rotation.eulerAngles.y, angles.z);
-						newRotation.eulerAngles = toevul;
-						var toev = ballObject.transform.rotation = newRotation;
+						var aimAngles = new Vector3(angles.x, ballObject.transform.rotation.eulerAngles.y, angles.z);
+						newRotation.eulerAngles = aimAngles;
+						ballObject.transform.rotation = newRotation;
 						transform.rotation = ballObject.transform.rotation;
 						game.isInBirdMode = false;
 						game.tutorialPhase = 2;
@@ -226,12 +224,11 @@ public class camPivot : MonoBehaviour
 					var target = GameObject.Find("trigger");
 					var targetDir = target.transform.position - ballObject.transform.position;
 					var dirTarget = Vector3.RotateTowards(ballObject.transform.forward, targetDir, 10*Time.deltaTime, 0);
-					var angles = ballObject.transform.rotation.eulerAngles;
 					ballObject.transform.rotation = Quaternion.LookRotation(dirTarget);
-					var toevul = new Vector3(0, ballObject.transform.rotation.eulerAngles.y, 0);
+					var aimAngles = new Vector3(0, ballObject.transform.rotation.eulerAngles.y, 0);
 					var newRotation = ballObject.transform.rotation;
-					newRotation.eulerAngles = toevul;
-					var toev = ballObject.transform.rotation = newRotation;
+					newRotation.eulerAngles = aimAngles;
+					ballObject.transform.rotation = newRotation;
 					transform.rotation = ballObject.transform.rotation;
 					game.isInBirdMode = false;
 					diplayGui = false;
