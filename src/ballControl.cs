@@ -37,14 +37,13 @@ public class ballControl : MonoBehaviour
 		// The ball icon is only created on mobile, and Update later finds it by its clone name.
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 		{
-			var ballIcon = (GameObject)Instantiate(prefabIconBall, Vector3.zero, Quaternion.Euler(0, 0, 0));
+			Instantiate(prefabIconBall, Vector3.zero, Quaternion.identity);
 		}
 	}
 
 	private void Update()
 	{
 		// Hit
-		var toBool = true;
 		// Input is only read while the ball is fully at rest and is not waiting on a terrain
 		// reset.
 		if (speedX == 0 && speedY == 0 && speedZ == 0 && !outOfCourse)
@@ -86,7 +85,7 @@ public class ballControl : MonoBehaviour
 					else
 					{
 						powerDown = true;
-						if (hitPower > 0 && powerDown == toBool)
+						if (hitPower > 0 && powerDown)
 						{
 							hitPower -= 4.5f*Time.deltaTime;
 						}
@@ -126,7 +125,7 @@ public class ballControl : MonoBehaviour
 						else
 						{
 							powerDown = true;
-							if (hitPower > 0 && powerDown == toBool)
+							if (hitPower > 0 && powerDown)
 							{
 								hitPower -= 4.5f*Time.deltaTime;
 							}
@@ -164,7 +163,7 @@ public class ballControl : MonoBehaviour
 						else
 						{
 							powerDown = true;
-							if (hitPower > 0 && powerDown == toBool)
+							if (hitPower > 0 && powerDown)
 							{
 								hitPower -= 4.5f*Time.deltaTime;
 							}
@@ -195,7 +194,7 @@ public class ballControl : MonoBehaviour
 				{
 					audio.PlayOneShot(ahhhhSound);
 				}
-				GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+				GetComponent<Rigidbody>().velocity = Vector3.zero;
 			}
 		}
 		// The fallLimit height is copied from the falllimit object every frame.
@@ -207,7 +206,7 @@ public class ballControl : MonoBehaviour
 			{
 				audio.PlayOneShot(ahhhhSound);
 			}
-			GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+			GetComponent<Rigidbody>().velocity = Vector3.zero;
 			counter = 0;
 			outOfCourse = false;
 		}
@@ -269,7 +268,7 @@ public class ballControl : MonoBehaviour
 				{
 					audio.PlayOneShot(ahhhhSound);
 				}
-				GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+				GetComponent<Rigidbody>().velocity = Vector3.zero;
 			}
 			else
 			{
