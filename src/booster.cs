@@ -13,8 +13,7 @@ public class booster : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerStay(Collider col)
 	{
-		var boostDirection = new Vector3();
-		boostDirection = transform.forward;
+		var boostDirection = transform.forward;
 		// This throws if the overlapping collider has no Rigidbody.
 		col.GetComponent<Rigidbody>().AddForce(boostDirection.normalized*boosterPower, ForceMode.Acceleration);
 	}

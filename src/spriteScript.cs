@@ -26,7 +26,7 @@ public class spriteScript : MonoBehaviour
 		// repeat when exhausting all cells
 		index = index % (uvAnimationTileX * uvAnimationTileY);
 		// Size of every cell
-		var size = new Vector2(1.0f / (float)uvAnimationTileX, 1.0f / (float)uvAnimationTileY);
+		var size = new Vector2(1.0f / uvAnimationTileX, 1.0f / uvAnimationTileY);
 		// split into horizontal and vertical index
 		int uIndex = index % uvAnimationTileX;
 		// Worked example: with 5 columns, index 7 gives column 2 and row 1, so the offset is (0.4,
@@ -34,7 +34,7 @@ public class spriteScript : MonoBehaviour
 		int vIndex = index / uvAnimationTileX;
 		// build offset
 		// v coordinate is the bottom of the image in opengl so we need to invert.
-		var offset = new Vector2((float)uIndex * size.x, 1.0f - size.y - (float)vIndex * size.y);
+		var offset = new Vector2(uIndex * size.x, 1.0f - size.y - vIndex * size.y);
 		// The material getter makes a per-object material copy, so setting it does not change
 		// other renderers.
 		GetComponent<Renderer>().material.SetTextureOffset("_MainTex", offset);
